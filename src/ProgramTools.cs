@@ -106,13 +106,15 @@ namespace MELLATIA
         }
         /// <summary>
         /// HandShake leaves step on READ_1 or WRITE_1, which Read and Write start from. A PWD_ERROR
-        /// from the handshake is returned as FAILURE here.
+        /// from the handshake is handed on to the caller.
         /// </summary>
         public PROGRAM_RESULT DoIt()
         {
             flagProgramming = true;
             step = PROGRAM_STEP.HANDSHAKE_1;
             PROGRAM_RESULT result = HandShake();
+            if (result == PROGRAM_RESULT.PWD_ERROR)
+                return result;
             if (result == PROGRAM_RESULT.SUCCESS)
             {
 
