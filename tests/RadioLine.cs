@@ -18,6 +18,8 @@ namespace MELLATIA.Tests
         private readonly SerialPort radioPort;
         public readonly SerialPort Port;
         public readonly RadioStandIn Radio;
+        /// <summary>What the last READ through Do brought back.</summary>
+        public AppDatas LastRead;
 
         public RadioLine(bool withRadio)
         {
@@ -49,7 +51,6 @@ namespace MELLATIA.Tests
                 LastRead = tools.data;
             return result;
         }
-        public AppDatas LastRead;
 
         public void Dispose()
         {
