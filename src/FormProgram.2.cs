@@ -29,6 +29,14 @@ namespace MELLATIA
 
         private ProgramTools programs;
 
+        /// <summary>
+        /// The caption and the password boxes as they stand at start, for Task_Program.
+        /// </summary>
+        private string title;
+        private string pwd;
+        private string newPwd;
+        private bool flagModifyPwd;
+
         public FormProgram(AppDatas dat)
         {
             InitializeComponent();
@@ -80,6 +88,12 @@ namespace MELLATIA
             // 配置串口
             if (ConfigComPort(port))
             {
+                // Read here on the UI thread; Task_Program must not touch the controls.
+                title = Text;
+                pwd = tB_Pwd.Text;
+                newPwd = tB_NewPwd.Text;
+                flagModifyPwd = cB_ModifyPwd.Checked;
+
                 // 读写频
                 taskProgram = new Thread(new ThreadStart(Task_Program));
                 taskProgram.Start();
@@ -108,25 +122,25 @@ namespace MELLATIA
             // The operation is chosen from the window caption, so the caller must set Text to one
             // of these exact strings before showing the dialog; any other caption takes the
             // Display constructor path.
-            if (Text == "读频" || Text == "Read")
+            if (title == "读频" || title == "Read")
             {
                 programs = new ProgramTools(
                         port,
                         PROGRAM_TYPE.READ,
                         null,
-                        tB_Pwd.Text,
-                        tB_NewPwd.Text,
-                        cB_ModifyPwd.Checked);
+                        pwd,
+                        newPwd,
+                        flagModifyPwd);
             }
-            else if (Text == "写频" || Text == "Write")
+            else if (title == "写频" || title == "Write")
             {
                 programs = new ProgramTools(
                         port,
                         PROGRAM_TYPE.WRITE,
                         data,
-                        tB_Pwd.Text,
-                        tB_NewPwd.Text,
-                        cB_ModifyPwd.Checked);
+                        pwd,
+                        newPwd,
+                        flagModifyPwd);
             }
             else
             {

@@ -21,6 +21,11 @@ namespace MELLATIA
         private SerialPort port;
         private Thread taskProgram, taskUpdateProgress;
         private ProgramTools programs;
+        /// <summary>
+        /// The title and the password boxes as they stand at Start, for Task_Program.
+        /// </summary>
+        private string title, pwd, newPwd;
+        private bool flagModifyPwd;
 
         /// <summary>
         /// Worker threads use these delegates with Invoke so the controls are only touched on the
@@ -75,6 +80,11 @@ namespace MELLATIA
             progressBar.Value = 0;
             if(ConfigComPort(port) == true)
             {
+                // Read here on the UI thread; Task_Program must not touch the controls.
+                title = this.Text;
+                pwd = tB_Pwd.Text;
+                newPwd = tB_NewPwd.Text;
+                flagModifyPwd = cB_ModifyPwd.Checked;
                 taskProgram = new Thread(Task_Program);
                 taskProgram.Start();
                 // Task_GetProgress waits until Task_Program has created programs and
@@ -96,14 +106,14 @@ namespace MELLATIA
         #region 线程
         private void Task_Program()
         {
-            if(this.Text == "读频" || this.Text == "Read")
+            if(title == "读频" || title == "Read")
             {
                 // Read mode passes no data; the result is taken from programs.data on success.
-                programs = new ProgramTools(port, PROGRAM_TYPE.READ, null, tB_Pwd.Text, tB_NewPwd.Text, cB_ModifyPwd.Checked);
+                programs = new ProgramTools(port, PROGRAM_TYPE.READ, null, pwd, newPwd, flagModifyPwd);
             }
-            else if(this.Text == "写频" || this.Text == "Write")
+            else if(title == "写频" || title == "Write")
             {
-                programs = new ProgramTools(port, PROGRAM_TYPE.WRITE, data, tB_Pwd.Text, tB_NewPwd.Text, cB_ModifyPwd.Checked);
+                programs = new ProgramTools(port, PROGRAM_TYPE.WRITE, data, pwd, newPwd, flagModifyPwd);
             }
             else
             {

@@ -133,6 +133,7 @@ namespace MELLATIA
                     }
                 }
             }
+            timerOverTime.Stop();
             return PROGRAM_RESULT.FAILURE;
         }
         /// <summary>
@@ -179,6 +180,7 @@ namespace MELLATIA
                                 {
                                     if (rxBuffer[i] != relText[i])
                                     {
+                                        timerOverTime.Stop();
                                         flagProgramming = false;
                                         return PROGRAM_RESULT.FAILURE;
                                     }
@@ -233,6 +235,7 @@ namespace MELLATIA
                                     }
                                     return PROGRAM_RESULT.SUCCESS;
                                 }
+                                timerOverTime.Stop();
                                 return PROGRAM_RESULT.PWD_ERROR;
                             }
                             break;
@@ -391,6 +394,7 @@ namespace MELLATIA
                                     {
                                         txData = new byte[1] { 0x45 };  // 数据传输完毕
                                         port.Write(txData, 0, 1);
+                                        timerOverTime.Stop();
                                         flagProgramming = false;
                                         return PROGRAM_RESULT.SUCCESS;
                                     }
@@ -444,8 +448,7 @@ namespace MELLATIA
                             if (chAdder >= 0x0000 && chAdder < 0x0100)
                             {
                                 // A channel with no receive frequency is sent as all 0xFF. When it
-                                // has one, TxFreq must also hold a valid frequency string, since
-                                // it is parsed without a check.
+                                // has one, an empty TxFreq (a receive-only channel) is sent as 0xFF.
                                 if (data.Chanlist[chNum].RxFreq != "" && data.Chanlist[chNum].RxFreq != null)    // 如果读取参数不为空
                                 {
                                     SetFreqImf_StrToHex(data.Chanlist[chNum].RxFreq, data.Chanlist[chNum].TxFreq,txBuffer);
@@ -527,6 +530,7 @@ namespace MELLATIA
                                         {
                                             txData = new byte[1] { 0x45 };  // 数据传输完毕
                                             port.Write(txData, 0, 1);
+                                            timerOverTime.Stop();
                                             flagProgramming = false;
                                             return PROGRAM_RESULT.SUCCESS;
                                         }
@@ -562,14 +566,15 @@ namespace MELLATIA
         private void SetFreqImf_StrToHex(string strRxFreqDat, string strTxFreqDat, byte[] data)
         {
             // Fills eight bytes: receive frequency in 0..3 and transmit frequency in 4..7, each as
-            // CaculateFreq_StrToHex returns it.
+            // CaculateFreq_StrToHex returns it; an empty transmit frequency stays 0xFF, as Read
+            // turns 0xFF back into null.
             if (strRxFreqDat != null && strRxFreqDat != "")
             {
                 byte[] rxFrequency = new byte[4];
                 byte[] txFrequency = new byte[4];
 
                 rxFrequency = CaculateFreq_StrToHex(strRxFreqDat);
-                txFrequency = CaculateFreq_StrToHex(strTxFreqDat);
+                txFrequency = string.IsNullOrEmpty(strTxFreqDat) ? new byte[4] { 0xff, 0xff, 0xff, 0xff } : CaculateFreq_StrToHex(strTxFreqDat);
                 for (int i = 0; i < 4; i++)
                 {
                     data[i] = rxFrequency[i];

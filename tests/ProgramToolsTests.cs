@@ -27,7 +27,7 @@ namespace MELLATIA.Tests
                 ch.Fhss = i / 3 % 2;
             }
             // Channel 1 as the protocol's comments give it; channel 8 with a break code;
-            // channel 16 left empty.
+            // channel 15 receive-only, as Read leaves it; channel 16 left empty.
             CHInfoData first = data.Chanlist[0];
             first.RxFreq = first.TxFreq = "446.00625";
             first.RxCtsDcs = "88.5";
@@ -37,6 +37,7 @@ namespace MELLATIA.Tests
             first.BusyLock = 0;
             data.Chanlist[7].RxCtsDcs = data.Chanlist[7].TxCtsDcs = "OFF";
             data.Chanlist[7].BreakCode = "12AB3F";
+            data.Chanlist[14].TxFreq = null;
             return data;
         }
 
