@@ -180,7 +180,6 @@ namespace MELLATIA
                                 {
                                     if (rxBuffer[i] != relText[i])
                                     {
-                                        timerOverTime.Stop();
                                         flagProgramming = false;
                                         return PROGRAM_RESULT.FAILURE;
                                     }
