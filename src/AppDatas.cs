@@ -117,9 +117,7 @@ namespace MELLATIA
             // checked before it is created.
             b.Binder = new AppDataBinder();
 
-            AppDatas ret = (AppDatas)b.Deserialize(s);
-
-            return ret;
+            return (AppDatas)b.Deserialize(s);
         }
 
 

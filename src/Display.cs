@@ -69,9 +69,7 @@ namespace MELLATIA
             BinaryFormatter b = new BinaryFormatter();
             b.Binder = new AppDataBinder();
 
-            Display ret = (Display)b.Deserialize(s);
-
-            return ret;
+            return (Display)b.Deserialize(s);
         }
 
     }

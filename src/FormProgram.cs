@@ -137,21 +137,17 @@ namespace MELLATIA
                     case PROGRAM_STEP.HANDSHAKE_1:
                     case PROGRAM_STEP.HANDSHAKE_2:
                     case PROGRAM_STEP.HANDSHAKE_3:
-                        string text = null;
-                        text = "Handshake...";
                         flagProgress = false;
-                        this.Invoke(new getWFProgressText(this.UpdataWFProgressText), text);
+                        this.Invoke(new getWFProgressText(this.UpdataWFProgressText), "Handshake...");
                         this.Invoke(new getWFProgress(this.UpdataWFProgress), 0);
                         break;
                     case PROGRAM_STEP.HANDSHAKE_4:
                         if (flagProgress == false)
                         {
-                            string text1 = null;
-                            text1 = "Progress...";
                             flagProgress = true;
                             // Reports the current index without adding to it.
                             this.Invoke(new getWFProgress(this.UpdataWFProgress), index);
-                            this.Invoke(new getWFProgressText(this.UpdataWFProgressText), text1 + index.ToString() + "%");
+                            this.Invoke(new getWFProgressText(this.UpdataWFProgressText), "Progress..." + index.ToString() + "%");
                         }
                         break;
                     case PROGRAM_STEP.HANDSHAKE_5:
@@ -166,8 +162,6 @@ namespace MELLATIA
                     case PROGRAM_STEP.WRITE_2:
                         if (flagProgress == false)
                         {
-                            string text2 = null;
-                            text2 = "Progress...";
                             flagProgress = true;
                             // Adds 5 per block, so the 19th block reaches 95 and the 20th reaches
                             // 100; later blocks stay at 100, within the bar's default maximum of
@@ -177,7 +171,7 @@ namespace MELLATIA
                             else
                                 index = 100;
                             this.Invoke(new getWFProgress(this.UpdataWFProgress), index);
-                            this.Invoke(new getWFProgressText(this.UpdataWFProgressText), text2 + index.ToString() + "%");
+                            this.Invoke(new getWFProgressText(this.UpdataWFProgressText), "Progress..." + index.ToString() + "%");
                         }
                         break;
                 }

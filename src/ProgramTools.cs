@@ -569,11 +569,8 @@ namespace MELLATIA
             // turns 0xFF back into null.
             if (strRxFreqDat != null && strRxFreqDat != "")
             {
-                byte[] rxFrequency = new byte[4];
-                byte[] txFrequency = new byte[4];
-
-                rxFrequency = CaculateFreq_StrToHex(strRxFreqDat);
-                txFrequency = string.IsNullOrEmpty(strTxFreqDat) ? new byte[4] { 0xff, 0xff, 0xff, 0xff } : CaculateFreq_StrToHex(strTxFreqDat);
+                byte[] rxFrequency = CaculateFreq_StrToHex(strRxFreqDat);
+                byte[] txFrequency = string.IsNullOrEmpty(strTxFreqDat) ? new byte[4] { 0xff, 0xff, 0xff, 0xff } : CaculateFreq_StrToHex(strTxFreqDat);
                 for (int i = 0; i < 4; i++)
                 {
                     data[i] = rxFrequency[i];
@@ -598,19 +595,16 @@ namespace MELLATIA
         {
             // 设置为默认值 //
 
-            byte[] rxSubAudio, txSubAudio;
             for (int i = 0; i < 8; i++)
             {
                 data[i] = 0xff;
             }
-            rxSubAudio = new byte[2];
-            txSubAudio = new byte[2];
             // An empty BreakCode selects tone squelch; otherwise it must be exactly six uppercase
             // hex digits.
             if (chData.BreakCode == "")
             {
-                rxSubAudio = CaculateSubaudio_StrToHex(chData.RxCtsDcs);
-                txSubAudio = CaculateSubaudio_StrToHex(chData.TxCtsDcs);
+                byte[] rxSubAudio = CaculateSubaudio_StrToHex(chData.RxCtsDcs);
+                byte[] txSubAudio = CaculateSubaudio_StrToHex(chData.TxCtsDcs);
                 data[0] = rxSubAudio[0];
                 data[1] = rxSubAudio[1];
                 data[2] = txSubAudio[0];
@@ -648,9 +642,7 @@ namespace MELLATIA
             // index 3 is removed and the value stored as BCD, low pair first. E.g. "446.00625"
             // becomes 0x25 0x06 0x60 0x44.
             byte[] dat = new byte[4];
-            int dat_int;
-
-            dat_int = int.Parse(strDat.Remove(3, 1));
+            int dat_int = int.Parse(strDat.Remove(3, 1));
             for (int i = 0; i < 4; i++)    // 十进制转为十六进制 //
             {
                 int tmp = dat_int % 100;
@@ -768,8 +760,7 @@ namespace MELLATIA
                     dat_int *= 100;
                     dat_int += dat[i];
                 }
-                string strDat = dat_int.ToString().Insert(3, ".");
-                return strDat;
+                return dat_int.ToString().Insert(3, ".");
             }
             else
             {
