@@ -95,11 +95,11 @@ namespace MELLATIA
                 flagModifyPwd = cB_ModifyPwd.Checked;
 
                 // 读写频
-                taskProgram = new Thread(new ThreadStart(Task_Program));
+                taskProgram = new Thread(Task_Program);
                 taskProgram.Start();
 
                 //更新进度
-                taskUpdateProgress = new Thread(new ThreadStart(Task_GetProgress));
+                taskUpdateProgress = new Thread(Task_GetProgress);
                 taskUpdateProgress.Start();
             }
             else
@@ -150,7 +150,7 @@ namespace MELLATIA
             // marshalled back because HandleWFResult touches controls.
             PROGRAM_RESULT rst = programs.DoIt();
 
-            Invoke(new getWriteFreqResult(HandleWFResult), new object[] { rst });
+            Invoke(new getWriteFreqResult(HandleWFResult), rst);
         }
 
         /// <summary>
@@ -173,22 +173,17 @@ namespace MELLATIA
                     case PROGRAM_STEP.HANDSHAKE_1:
                     case PROGRAM_STEP.HANDSHAKE_2:
                     case PROGRAM_STEP.HANDSHAKE_3:
-                        string stage = null;
-                        stage = "握手...";
                         flagDone = false;
-                        Invoke(new getWFProgressText(UpdataWFProgressText), new object[] { stage });
-                        Invoke(new getWFProgress(UpdataWFProgress), new object[] { 0 });
+                        Invoke(new getWFProgressText(UpdataWFProgressText), "握手...");
+                        Invoke(new getWFProgress(UpdataWFProgress), 0);
                         break;
 
                     case PROGRAM_STEP.HANDSHAKE_4:
                         if (flagDone == false)
                         {
-                            string stage1 = null;
-                            stage1 = "进度...";
-
                             flagDone = true;
-                            Invoke(new getWFProgress(UpdataWFProgress), new object[] { count });
-                            Invoke(new getWFProgressText(UpdataWFProgressText), new object[] { stage1 + count.ToString() + "%" });
+                            Invoke(new getWFProgress(UpdataWFProgress), count);
+                            Invoke(new getWFProgressText(UpdataWFProgressText), "进度..." + count.ToString() + "%");
                         }
                         break;
 
@@ -207,9 +202,6 @@ namespace MELLATIA
                     case PROGRAM_STEP.WRITE_2:
                         if (flagDone == false)
                         {
-                            string stage1 = null;
-                            stage1 = "进度...";
-
                             flagDone = true;
                             // Each completed block adds 5 percent; from 96 upward the value is
                             // pinned to 100 so the bar never exceeds its range. Example: 95
@@ -218,8 +210,8 @@ namespace MELLATIA
                                 count += 5;
                             else
                                 count = 100;
-                            Invoke(new getWFProgress(UpdataWFProgress), new object[] { count });
-                            Invoke(new getWFProgressText(UpdataWFProgressText), new object[] { stage1 + count.ToString() + "%" });
+                            Invoke(new getWFProgress(UpdataWFProgress), count);
+                            Invoke(new getWFProgressText(UpdataWFProgressText), "进度..." + count.ToString() + "%");
                         }
                         break;
                 }
