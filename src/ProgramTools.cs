@@ -269,7 +269,7 @@ namespace MELLATIA
         /// </summary>
         private PROGRAM_RESULT Read()
         {
-            UInt16 chAdder = 0;// 频道地址
+            UInt16 chAddress = 0;// 频道地址
             int chNum = 0;     // 当前读取的频道号 //
             byte[] txData = new byte[1]; //发送缓存
             while (flagProgramming)
@@ -281,7 +281,7 @@ namespace MELLATIA
                         case PROGRAM_STEP.READ_1:       // 读频道的频率及字参数 //
                             // Request frame: 0x52, address high byte, address low byte, and 0x10
                             // bytes to read.
-                            txData = new byte[4] { 0x52, (byte)(chAdder >> 8), (byte)(chAdder), 0x10 };  // 读数据
+                            txData = new byte[4] { 0x52, (byte)(chAddress >> 8), (byte)(chAddress), 0x10 };  // 读数据
                             port.Write(txData, 0, txData.Length);
                             ResetOverTime();
                             step = PROGRAM_STEP.READ_2;
@@ -296,7 +296,7 @@ namespace MELLATIA
                                 // the timer later resends the request.
                                 if (rxBuffer[0] == 0x57)
                                 {
-                                    if (chAdder >= 0x0000 && chAdder < 0x0100)
+                                    if (chAddress >= 0x0000 && chAddress < 0x0100)
                                     {
                                         // Data bytes: 4..7 receive frequency, 8..11 transmit
                                         // frequency, 12..13 receive tone, 14..15 transmit tone, 16
@@ -357,7 +357,7 @@ namespace MELLATIA
 
                                         chNum++;
                                     }
-                                    else if (chAdder == 0x0100)  // 电台的工作参数 //
+                                    else if (chAddress == 0x0100)  // 电台的工作参数 //
                                     {
                                         // These offsets must match the ones Write fills for the
                                         // 0x0100 block.
@@ -383,9 +383,9 @@ namespace MELLATIA
                                 {
                                     // From 0x00F0 the step of 16 reaches 0x0100, so the settings
                                     // block is read last before the session ends.
-                                    if (chAdder < 0x0100)
+                                    if (chAddress < 0x0100)
                                     {
-                                        chAdder += 16;
+                                        chAddress += 16;
                                         ResetOverTime();
                                         step = PROGRAM_STEP.READ_1;
                                     }
@@ -428,7 +428,7 @@ namespace MELLATIA
         /// </summary>
         private PROGRAM_RESULT Write()
         {
-            UInt16 chAdder = 0;// 频道地址
+            UInt16 chAddress = 0;// 频道地址
             int chNum = 0;     // 当前写入的频道号 //
             byte[] txData = new byte[1]; //发送缓存
             while (flagProgramming)
@@ -444,7 +444,7 @@ namespace MELLATIA
                                                , 0xff, 0xff, 0xff, 0xff, 0xff, 0xff, 0xff, 0xff
                                                , 0xff, 0xff, 0xff, 0xff, 0xff, 0xff, 0xff, 0xff};
                             // 写频道数据相关 //
-                            if (chAdder >= 0x0000 && chAdder < 0x0100)
+                            if (chAddress >= 0x0000 && chAddress < 0x0100)
                             {
                                 // A channel with no receive frequency is sent as all 0xFF. When it
                                 // has one, an empty TxFreq (a receive-only channel) is sent as 0xFF.
@@ -461,12 +461,12 @@ namespace MELLATIA
                                         txData[i + 4 + 8] = txBuffer[i];
                                     }
                                 }
-                                // Advanced for empty channels too, so chNum stays equal to chAdder
+                                // Advanced for empty channels too, so chNum stays equal to chAddress
                                 // / 16.
                                 chNum++;
                             }
                                 // 电台参数相关 //
-                            else if (chAdder == 0x0100)
+                            else if (chAddress == 0x0100)
                             {
                                 // Same offsets as the settings read in Read; bytes 13 and 15..19
                                 // stay 0xFF.
@@ -482,7 +482,7 @@ namespace MELLATIA
                                 txData[14] = (byte)(data.Compand); // 压扩 //
                             }
                                 // 改密码 //
-                            else if (chAdder == 0x0160)
+                            else if (chAddress == 0x0160)
                             {
                                 // New password bytes start at data byte 0; the rest of the block
                                 // stays 0xFF.
@@ -496,8 +496,8 @@ namespace MELLATIA
                                 }
                             }
                             // 写参数 //
-                            txData[1] = (byte)(chAdder >> 8);
-                            txData[2] = (byte)(chAdder);
+                            txData[1] = (byte)(chAddress >> 8);
+                            txData[2] = (byte)(chAddress);
                             port.Write(txData, 0, txData.Length);
                             ResetOverTime();
                             step = PROGRAM_STEP.WRITE_2;
@@ -508,9 +508,9 @@ namespace MELLATIA
                                 port.Read(rxBuffer, 0, 1);
                                 if (rxBuffer[0] == 0x06)
                                 {
-                                    if (chAdder < 0x0100)
+                                    if (chAddress < 0x0100)
                                     {
-                                        chAdder += 16;
+                                        chAddress += 16;
                                         ResetOverTime();
                                         step = PROGRAM_STEP.WRITE_1;
                                     }
@@ -521,7 +521,7 @@ namespace MELLATIA
                                         if (flagModifyPwd)
                                         {
                                             flagModifyPwd = false;
-                                            chAdder = 0x0160;
+                                            chAddress = 0x0160;
                                             ResetOverTime();
                                             step = PROGRAM_STEP.WRITE_1;
                                         }
